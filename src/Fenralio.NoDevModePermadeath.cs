@@ -1,6 +1,5 @@
 using Verse;
 using RimWorld;
-using UnityEngine;
 using HarmonyLib;
 
 namespace NoDevModePermadeath

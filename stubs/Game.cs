@@ -50,8 +50,3 @@ namespace RimWorld
         public static bool Disabled { [MethodImpl(MethodImplOptions.NoInlining)] get { return false; } }
     }
 }
-
-namespace UnityEngine
-{
-    internal class Unused { }
-}
